@@ -145,6 +145,7 @@ namespace GlobaleDefinitionen
             }
         }
 
+        [DataMember]
         public Mans MandantenStammdaten { get; set; }
 
         /// <summary>

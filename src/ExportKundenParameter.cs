@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace GlobaleDefinitionen.Abbildungen
+{
+    /// <summary>
+    /// Die Vorgaben eines Kundenexports.
+    /// </summary>
+    [DataContract]
+    public class ExportKundenParameter
+    {
+    }
+}

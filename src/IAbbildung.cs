@@ -1,0 +1,10 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Eine Abbildung, die zu einem Mandanten gehoert.
+    /// </summary>
+    public interface IAbbildung
+    {
+        byte Mandant { get; set; }
+    }
+}

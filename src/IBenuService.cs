@@ -1,0 +1,10 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Der Benutzerdienst des Applikationsservers.
+    /// </summary>
+    public interface IBenuService
+    {
+        bool IstBenutzerVorhanden(ServerParameter parameter, int userId);
+    }
+}

@@ -1,0 +1,9 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Der Mandantendienst des Applikationsservers.
+    /// </summary>
+    public interface IMansService
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Der Praemiendienst des Applikationsservers.
+    /// </summary>
+    public interface IPraeService
+    {
+        bool IstPraemieVorhanden(ServerParameter parameter, string praemie);
+    }
+}

@@ -1,0 +1,10 @@
+namespace GlobaleDefinitionen
+{
+    /// <summary>
+    /// Der Sprachdienst des Applikationsservers.
+    /// </summary>
+    public interface ISpraService
+    {
+        bool IstSpracheVorhanden(ServerParameter parameter, string sprache);
+    }
+}
