@@ -4,7 +4,7 @@ using System.Resources;
 namespace ElvoNex.Resourcen
 {
     /// <summary>
-    /// Liefert die Texte einer Sprache; hat die Sprache keine Texte, die deutschen.
+    /// Liefert die Texte einer Sprache; hat die Sprache keine Texte oder fehlt sie, die deutschen.
     /// </summary>
     public class WinWaResourcenManager
     {
@@ -19,7 +19,7 @@ namespace ElvoNex.Resourcen
 
         public static WinWaResourcenManager ErstelleResourcenManager(string sprache)
         {
-            return new WinWaResourcenManager(CultureInfo.GetCultureInfo(sprache));
+            return new WinWaResourcenManager(CultureInfo.GetCultureInfo(sprache ?? string.Empty));
         }
 
         public string this[string key] => _ResourceManager.GetString(key, _Kultur);
