@@ -115,7 +115,7 @@ namespace GlobaleDefinitionen
 
         private bool _KeineAdressenVorhanden()
         {
-            return this._Filiale.Adressen == null || !this._Filiale.Adressen.Any();
+            return this._Filiale.Adressen == null || !this._Filiale.Adressen.Any(ad => ad.Status != ElementStatus.Loeschen);
         }
 
         private void _PruefeAufDoppeltVorhandenAnschriftenArt(Adre suchAdresse, IEnumerable<Adre> adressListe)

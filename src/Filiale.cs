@@ -118,8 +118,7 @@ namespace GlobaleDefinitionen
             set
             {
                 Filialdaten.fili_ansart_retoure = value;
-                // The change event is raised with the inner field, not with AnsartRetoure itself.
-                OnPropertyChanged(() => Filialdaten.fili_ansart_retoure);
+                OnPropertyChanged(() => AnsartRetoure);
             }
         }
 
@@ -204,16 +203,15 @@ namespace GlobaleDefinitionen
         }
 
         /// <summary>
-        /// Includes the collection references and Banken, so two objects that Equals calls equal
-        /// can still differ in hash code.
+        /// Like Equals: the branch record and the distinct addresses in any order; banks are left
+        /// out.
         /// </summary>
         public override int GetHashCode()
         {
             unchecked
             {
                 int hashCode = (_Filialdaten != null ? _Filialdaten.GetHashCode() : 0);
-                hashCode = ( hashCode * 397 ) ^ ( _Adressen != null ? _Adressen.GetHashCode() : 0 );
-                hashCode = ( hashCode * 397 ) ^ (_Banken != null ? _Banken.GetHashCode() : 0);
+                hashCode = ( hashCode * 397 ) ^ ( _Adressen != null ? _Adressen.Distinct().Aggregate(0, (hashWert, adresse) => hashWert ^ adresse.GetHashCode()) : 0 );
                 return hashCode;
             }
         }

@@ -324,16 +324,15 @@ namespace GlobaleDefinitionen
         }
 
         /// <summary>
-        /// Based on collection references, so equal contents in different lists usually give
-        /// different hash codes.
+        /// Like Equals: the till record and the distinct members of both lists in any order.
         /// </summary>
         public override int GetHashCode()
         {
             unchecked
             {
                 int hashCode = (_Kassendaten != null ? _Kassendaten.GetHashCode() : 0);
-                hashCode = ( hashCode * 397 ) ^ ( _Druckoptionen != null ? _Druckoptionen.GetHashCode() : 0 );
-                hashCode = ( hashCode * 397 ) ^ ( _Druckeinstellungen != null ? _Druckeinstellungen.GetHashCode() : 0 );
+                hashCode = ( hashCode * 397 ) ^ ( _Druckoptionen != null ? _Druckoptionen.Distinct().Aggregate(0, (hashWert, druckoption) => hashWert ^ druckoption.GetHashCode()) : 0 );
+                hashCode = ( hashCode * 397 ) ^ ( _Druckeinstellungen != null ? _Druckeinstellungen.Distinct().Aggregate(0, (hashWert, einstellung) => hashWert ^ einstellung.GetHashCode()) : 0 );
                 return hashCode;
             }
         }

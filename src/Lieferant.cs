@@ -334,14 +334,13 @@ namespace GlobaleDefinitionen
         }
 
         /// <summary>
-        /// Uses the address list reference, so objects that are equal by content can give different
-        /// hash codes.
+        /// Like Equals: the supplier record and the distinct addresses in any order.
         /// </summary>
         public override int GetHashCode()
         {
             unchecked
             {
-                return ( ( _Lieferantendaten != null ? _Lieferantendaten.GetHashCode() : 0 ) * 397 ) ^ ( _Adressen != null ? _Adressen.GetHashCode() : 0 );
+                return ( ( _Lieferantendaten != null ? _Lieferantendaten.GetHashCode() : 0 ) * 397 ) ^ ( _Adressen != null ? _Adressen.Distinct().Aggregate(0, (hashWert, adresse) => hashWert ^ adresse.GetHashCode()) : 0 );
             }
         }
 

@@ -203,8 +203,8 @@ namespace GlobaleDefinitionen
 
         private void _PruefeAdressen()
         {
-            // A supplier without any address is an error, and the remaining address checks are
-            // skipped.
+            // A supplier without any address that is not deleted is an error, and the remaining
+            // address checks are skipped.
             if (_KeineAdressenVorhanden())
             {
                 _Fehler.Add(_ErstelleFehler("Lieferant_hat_keine_Adresse"));
@@ -243,7 +243,7 @@ namespace GlobaleDefinitionen
 
         private bool _KeineAdressenVorhanden()
         {
-            return _Lieferant.Adressen == null || !_Lieferant.Adressen.Any();
+            return _Lieferant.Adressen == null || !_Lieferant.Adressen.Any(ad => ad.Status != ElementStatus.Geloescht);
         }
 
         private void _PruefeLieferant()

@@ -45,7 +45,7 @@ namespace GlobaleDefinitionen
 
         /// <summary>
         /// Reads MandantenStammdaten without a null check, so it throws if that record was never
-        /// set. Bank states are not checked here, although SetzeElementStatusAuf sets them.
+        /// set. Addresses and banks are checked too, as SetzeElementStatusAuf sets them.
         /// </summary>
         public bool HatAenderungen()
         {
@@ -60,6 +60,8 @@ namespace GlobaleDefinitionen
                 if (Adressen.Any(x => x.Status != ElementStatus.Unveraendert))
                     return true;
             }
+            if (Banken.Any(x => x.Status != ElementStatus.Unveraendert))
+                return true;
 
             return false;
         }

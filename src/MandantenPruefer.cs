@@ -163,7 +163,7 @@ namespace GlobaleDefinitionen
 
         private bool _KeineAdressenVorhanden()
         {
-            return _Mandant.Adressen == null || !_Mandant.Adressen.Any();
+            return _Mandant.Adressen == null || !_Mandant.Adressen.Any(ad => ad.Status != ElementStatus.Geloescht);
         }
 
         private void _PruefeAufDoppeltVorhandenAnschriftenArt(Adre suchAdresse, IEnumerable<Adre> adressListe)

@@ -187,15 +187,14 @@ namespace GlobaleDefinitionen
         }
 
         /// <summary>
-        /// Hashes the address list by reference, although Equals compares its contents, so equal
-        /// staff can get different hash codes.
+        /// Like Equals: the staff record and the distinct addresses in any order.
         /// </summary>
         public override int GetHashCode()
         {
 
             unchecked
             {
-                return (((_Personaldaten != null) ? _Personaldaten.GetHashCode() : 0) * 397) ^ ((_Adressen != null) ? _Adressen.GetHashCode() : 0);
+                return (((_Personaldaten != null) ? _Personaldaten.GetHashCode() : 0) * 397) ^ ((_Adressen != null) ? _Adressen.Distinct().Aggregate(0, (hashWert, adresse) => hashWert ^ adresse.GetHashCode()) : 0);
             }
         }
 

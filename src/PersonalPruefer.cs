@@ -235,7 +235,7 @@ namespace GlobaleDefinitionen
 
         private bool _KeineAdressenVorhanden()
         {
-            return _Personal.Adressen == null || !_Personal.Adressen.Any();
+            return _Personal.Adressen == null || !_Personal.Adressen.Any(ad => ad.Status != ElementStatus.Geloescht);
         }
 
         private void _PruefeSprache()

@@ -135,7 +135,7 @@ namespace GlobaleDefinitionen
                 return true;
 
             // Mandanten
-            if (_Mans.Status  != ElementStatus.Unveraendert)
+            if (_Mans != null && _Mans.Status  != ElementStatus.Unveraendert)
                 return true;
             
             // die Liste der Mandanten Adressen

@@ -121,6 +121,7 @@ namespace GlobaleDefinitionen
         /// </summary>
         public bool Equals(WsLieferantenAuswahl other)
         {
+            if (ReferenceEquals(null, other)) return false;
             return string.Equals(this._Gln, other._Gln) && string.Equals(this._Land, other._Land) && string.Equals(this._LieferantenNr, other._LieferantenNr) && string.Equals(this._LiefKurz, other._LiefKurz) && this._LiefLief == other._LiefLief && string.Equals(this._Name, other._Name) && this._WsKey == other._WsKey && this.Mandant == other.Mandant;
         }
 

@@ -54,7 +54,7 @@ namespace GlobaleDefinitionen.Tests
         }
 
         [Fact]
-        public void FilialeMeldetDieRetourenanschriftUnterDemSpaltennamen()
+        public void FilialeMeldetDieRetourenanschriftUnterIhremNamen()
         {
             var filiale = new Filiale();
             var gemeldet = new List<string>();
@@ -63,7 +63,7 @@ namespace GlobaleDefinitionen.Tests
             filiale.AnsartRetoure = 3;
             filiale.Banken = null;
 
-            Assert.Equal(new[] { "fili_ansart_retoure", "Banken" }, gemeldet);
+            Assert.Equal(new[] { "AnsartRetoure", "Banken" }, gemeldet);
             Assert.Equal((short)3, filiale.Filialdaten.fili_ansart_retoure);
         }
 
@@ -88,6 +88,9 @@ namespace GlobaleDefinitionen.Tests
             Assert.Single(mandant.Adressen);
             Assert.False(mandant.HatAenderungen());
             mandant.MandantenStammdaten.mans_land = "DE";
+            Assert.True(mandant.HatAenderungen());
+            mandant.SetzeElementStatusAuf(ElementStatus.Unveraendert);
+            mandant.Banken.Add(new Bank { Status = ElementStatus.Neu });
             Assert.True(mandant.HatAenderungen());
 
             var personal = new Personal();
@@ -137,6 +140,7 @@ namespace GlobaleDefinitionen.Tests
 
             Assert.False(einstellungen.HatUngespeicherteAenderungen());
             Assert.Equal(ElementStatus.Unveraendert, filiale.Anschriftsarten[0].Status);
+            Assert.False(new RetoureEinstellungen().HatUngespeicherteAenderungen());
         }
     }
 }

@@ -109,7 +109,9 @@ namespace GlobaleDefinitionen.Tests
         {
             var filiale = _Filiale();
             filiale.Adressen.Clear();
+            Assert.Equal(new[] { "Die Filiale hat keine Adresse." }, _Pruefer().Pruefe(_Parameter, filiale).Fehlermeldungen);
 
+            filiale.Adressen.Add(new Adre { adre_name1 = "Markt", Status = ElementStatus.Loeschen });
             Assert.Equal(new[] { "Die Filiale hat keine Adresse." }, _Pruefer().Pruefe(_Parameter, filiale).Fehlermeldungen);
         }
 

@@ -30,6 +30,7 @@ namespace GlobaleDefinitionen.Tests
             kopie.Banken = new ObservableCollection<Bank> { new Bank { bank_bank = 1 } };
 
             Assert.True(filiale.Equals(kopie) && filiale == kopie && filiale.Equals((object)kopie));
+            Assert.Equal(filiale.GetHashCode(), kopie.GetHashCode());
             Assert.True(filiale != _Filiale("Markt", "A"));
             Assert.True(filiale != _Filiale("Laden", "A", "B"));
             Assert.False(filiale.Equals(null));
@@ -60,6 +61,7 @@ namespace GlobaleDefinitionen.Tests
             kopie.Banken.Add(new Bank());
 
             Assert.True(lieferant("A") == kopie);
+            Assert.Equal(lieferant("A").GetHashCode(), kopie.GetHashCode());
             Assert.True(lieferant("A") != lieferant("B"));
         }
 
@@ -72,6 +74,7 @@ namespace GlobaleDefinitionen.Tests
 
             Func<string, Personal> personal = kurz => new Personal { Personaldaten = new Pers { pers_key_pers = 1, pers_kurz = kurz }, Adressen = _Adressen("Meier") };
             Assert.True(personal("PM") == personal("PM"));
+            Assert.Equal(personal("PM").GetHashCode(), personal("PM").GetHashCode());
             Assert.True(personal("PM") != personal("PK"));
 
             Func<DateTime, Tbst> tbst = datum => new Tbst { tbst_key_tbst = 1, tbst_text = "Text", tbst_editdat = datum };

@@ -62,7 +62,9 @@ namespace GlobaleDefinitionen.Tests
         {
             var lieferant = _Lieferant();
             lieferant.Adressen = null;
+            Assert.Equal(new[] { "Der Lieferant hat keine Adresse." }, _Pruefer().Pruefe(_Parameter, lieferant).Fehlermeldungen);
 
+            lieferant.Adressen = new ObservableCollection<Adre> { new Adre { adre_name1 = "Handel", Status = ElementStatus.Geloescht } };
             Assert.Equal(new[] { "Der Lieferant hat keine Adresse." }, _Pruefer().Pruefe(_Parameter, lieferant).Fehlermeldungen);
         }
 

@@ -31,7 +31,9 @@ namespace GlobaleDefinitionen.Tests
         {
             var mandant = _Mandant();
             mandant.Adressen.Clear();
+            Assert.Equal(new[] { "Der Mandant hat keine Adresse." }, _Pruefer().Pruefe(_Parameter, mandant).Fehlermeldungen);
 
+            mandant.Adressen.Add(new Adre { adre_name1 = "Zentrale", Status = ElementStatus.Geloescht });
             Assert.Equal(new[] { "Der Mandant hat keine Adresse." }, _Pruefer().Pruefe(_Parameter, mandant).Fehlermeldungen);
         }
 

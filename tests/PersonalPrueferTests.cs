@@ -95,6 +95,8 @@ namespace GlobaleDefinitionen.Tests
             var personal = _Personal();
             personal.Adressen.Clear();
             Assert.Equal(new[] { "Das Personal hat keine Adresse." }, _Pruefer().Pruefe(_Parameter, personal).Fehlermeldungen);
+            personal.Adressen.Add(new Adre { adre_name1 = "Meier", Status = ElementStatus.Geloescht });
+            Assert.Equal(new[] { "Das Personal hat keine Adresse." }, _Pruefer().Pruefe(_Parameter, personal).Fehlermeldungen);
 
             personal.Adressen.Add(new Adre { adre_firma = "Firma", adre_ansart = 2 });
             personal.Adressen.Add(new Adre { adre_name1 = "A", adre_ansart = 2 });
