@@ -30,5 +30,13 @@ namespace GlobaleDefinitionen.Extensions
 
             return liste.All(andere.Contains) && andere.All(liste.Contains);
         }
+
+        /// <summary>
+        /// Passend zu IstGleich: haengt weder von Reihenfolge noch Anzahl ab; 0 fuer null.
+        /// </summary>
+        public static int ErmittleHashCode<T>(this IEnumerable<T> liste)
+        {
+            return liste == null ? 0 : liste.Distinct().Aggregate(0, (hashWert, element) => hashWert ^ element.GetHashCode());
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.Serialization;
+using GlobaleDefinitionen.Extensions;
 using GlobaleDefinitionen.Interfaces;
 
 namespace GlobaleDefinitionen
@@ -211,7 +212,7 @@ namespace GlobaleDefinitionen
             unchecked
             {
                 int hashCode = (_Filialdaten != null ? _Filialdaten.GetHashCode() : 0);
-                hashCode = ( hashCode * 397 ) ^ ( _Adressen != null ? _Adressen.Distinct().Aggregate(0, (hashWert, adresse) => hashWert ^ adresse.GetHashCode()) : 0 );
+                hashCode = ( hashCode * 397 ) ^ _Adressen.ErmittleHashCode();
                 return hashCode;
             }
         }

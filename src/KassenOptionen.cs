@@ -331,8 +331,8 @@ namespace GlobaleDefinitionen
             unchecked
             {
                 int hashCode = (_Kassendaten != null ? _Kassendaten.GetHashCode() : 0);
-                hashCode = ( hashCode * 397 ) ^ ( _Druckoptionen != null ? _Druckoptionen.Distinct().Aggregate(0, (hashWert, druckoption) => hashWert ^ druckoption.GetHashCode()) : 0 );
-                hashCode = ( hashCode * 397 ) ^ ( _Druckeinstellungen != null ? _Druckeinstellungen.Distinct().Aggregate(0, (hashWert, einstellung) => hashWert ^ einstellung.GetHashCode()) : 0 );
+                hashCode = ( hashCode * 397 ) ^ _Druckoptionen.ErmittleHashCode();
+                hashCode = ( hashCode * 397 ) ^ _Druckeinstellungen.ErmittleHashCode();
                 return hashCode;
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.Serialization;
+using GlobaleDefinitionen.Extensions;
 
 namespace GlobaleDefinitionen
 {
@@ -194,7 +195,7 @@ namespace GlobaleDefinitionen
 
             unchecked
             {
-                return (((_Personaldaten != null) ? _Personaldaten.GetHashCode() : 0) * 397) ^ ((_Adressen != null) ? _Adressen.Distinct().Aggregate(0, (hashWert, adresse) => hashWert ^ adresse.GetHashCode()) : 0);
+                return (((_Personaldaten != null) ? _Personaldaten.GetHashCode() : 0) * 397) ^ _Adressen.ErmittleHashCode();
             }
         }
 
