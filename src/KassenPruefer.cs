@@ -88,26 +88,25 @@ namespace GlobaleDefinitionen
         {
             // Only branches that have at least one active till are checked. Within such a branch,
             // inactive tills are compared as well.
-            var fili = this._Kassen.Where(this._IstKasseAktive).Select(x => x.kass_key_fili).Distinct();
-            foreach (int keyFiliale in fili)
+            var keyFilialen = this._Kassen.Where(this._IstKasseAktive).Select(x => x.kass_key_fili).Distinct();
+            foreach (int keyFili in keyFilialen)
             {
-                this._PruefeKasseAufEindeutigkeit(keyFiliale);
+                this._PruefeKasseAufEindeutigkeit(keyFili);
             }
         }
 
-        private bool _IstKasseAktive(Kass y)
+        private bool _IstKasseAktive(Kass kasse)
         {
-            var kassAktiv = y.kass_aktiv;
             // A null active flag counts as inactive.
-            return kassAktiv != null && y.kass_aktiv.Value;
+            return kasse.kass_aktiv != null && kasse.kass_aktiv.Value;
         }
 
-        private void _PruefeKasseAufEindeutigkeit(int fili)
+        private void _PruefeKasseAufEindeutigkeit(int keyFili)
         {
             // Sorting by till number places duplicates next to each other, so comparing each till
             // with its predecessor finds them. The first till only seeds the comparison. Example:
             // 1,3,3 reports the second 3 once.
-            var kassen = this._Kassen.Where(y => y.kass_key_fili == fili).OrderBy(x => x.kass_kasse);
+            var kassen = this._Kassen.Where(y => y.kass_key_fili == keyFili).OrderBy(x => x.kass_kasse);
             int kasse = -1;
             foreach (Kass kass in kassen)
             {
