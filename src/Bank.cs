@@ -67,8 +67,7 @@ namespace GlobaleDefinitionen
         {
             unchecked
             {
-                int hashCode = _bank_bank.GetHashCode();
-                return hashCode;
+                return _bank_bank.GetHashCode();
             }
         }
     }

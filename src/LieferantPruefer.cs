@@ -126,8 +126,7 @@ namespace GlobaleDefinitionen
             _ServerParameter = parameter;
             _Lieferant = lieferant;
             _Fehler = new FehlerObjekt();
-            var sprache = _ServerParameter.Sprache;
-            _ResourcenManager = ElvoNex.Resourcen.WinWaResourcenManager.ErstelleResourcenManager(sprache);
+            _ResourcenManager = ElvoNex.Resourcen.WinWaResourcenManager.ErstelleResourcenManager(_ServerParameter.Sprache);
             _ResourcenManagerDe = ElvoNex.Resourcen.WinWaResourcenManager.ErstelleResourcenManager("DE");
         }
 

@@ -155,8 +155,7 @@ namespace GlobaleDefinitionen
         /// </summary>
         protected override Dictionary<string, object> _ErmittleID()
         {
-            var result = new Dictionary<string, object>();
-            return result;
+            return new Dictionary<string, object>();
         }
 
         public override IComparable Kennzeichen

@@ -164,9 +164,7 @@ namespace GlobaleDefinitionen
             {
                 // Address equality ignores order: each list must contain every element of the
                 // other. Duplicates are not counted, so [a, a, b] equals [a, b].
-                var adressenGleich = _Adressen.All(other._Adressen.Contains) && other._Adressen.All(_Adressen.Contains);
-
-                return adressenGleich;
+                return _Adressen.All(other._Adressen.Contains) && other._Adressen.All(_Adressen.Contains);
             }
 
             return false;
@@ -174,9 +172,7 @@ namespace GlobaleDefinitionen
 
         private bool _VergleichePersonal(Personal other)
         {
-            var personalGleich = Equals(_Personaldaten, other._Personaldaten);
-
-            return personalGleich;
+            return Equals(_Personaldaten, other._Personaldaten);
         }
 
         public override bool Equals(object obj)

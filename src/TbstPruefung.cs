@@ -23,9 +23,7 @@ namespace GlobaleDefinitionen
         public override FehlerObjekt FuehrePruefungenDurch(Tbst element, string propertyName)
         {
             // Returns an empty error object for any element and property name.
-            var fehler = new FehlerObjekt();
-
-            return fehler;
+            return new FehlerObjekt();
         }
         #endregion
     }
