@@ -19,7 +19,6 @@ namespace GlobaleDefinitionen
 
         /// <summary>
         /// Gets or sets the textbaustein liste.
-        /// Gets or sets the textbaustein list.
         /// </summary>
         /// <value>The textbaustein liste.</value>
         public ObservableCollection<Tbst> TextbausteinListe { get => _TextbausteinListe; set => _TextbausteinListe = value; }

@@ -10,7 +10,6 @@ namespace GlobaleDefinitionen
         #region Properties
         /// <summary>
         /// Gets or sets the textbaustein liste.
-        /// Gets or sets the textbaustein list.
         /// </summary>
         /// <value>The textbaustein liste.</value>
         ObservableCollection<Tbst> TextbausteinListe { get; set; }
